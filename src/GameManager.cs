@@ -1210,10 +1210,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void BuyJewel() {
-		// The jewel limit here is 1000000, while CheckBoundaries clamps to 999999. A buy at 999999
-		// passes this check, and the clamp then takes the extra jewel back the next frame even
-		// though the gold was already spent.
-		if (coffersGold >= jewelCost && jewels < 1000000) {
+		if (coffersGold >= jewelCost && jewels < 999999) {
 			coffersGold -= jewelCost;
 			jewels++;
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
