@@ -12,12 +12,12 @@ using UnityEngine.UI;
 /// </summary>
 public static class Example {
 
-	public static string[] units = { "Bard", "Barbarian", "Thief", "Archer", "Knight", "Mage", "Druid", "Paladin", "GrandWizard" };
-	public static string[] items = { "Throne", "TreasureChest", "DiscoBall", "Wench1", "Wench2", "Cape", "Orb", "Sword", "Crown" };
+	static string[] units = { "Bard", "Barbarian", "Thief", "Archer", "Knight", "Mage", "Druid", "Paladin", "GrandWizard" };
+	static string[] items = { "Throne", "TreasureChest", "DiscoBall", "Wench1", "Wench2", "Cape", "Orb", "Sword", "Crown" };
 
 	const float frameRate = 60;
 	static int frame;
-	static List<GameObject> shown = new List<GameObject> ();
+	static List<GameObject> placeholders = new List<GameObject> ();
 
 	/// <summary>
 	/// A new scene: the objects GameManager finds by name, the main camera with its music, and an
@@ -26,7 +26,7 @@ public static class Example {
 	public static GameManager BuildScene () {
 		Host.NewScene ();
 		frame = 0;
-		shown.Clear ();
+		placeholders.Clear ();
 
 		GameObject camera = new GameObject ("Main Camera");
 		camera.AddComponent<Camera> ();
@@ -64,7 +64,7 @@ public static class Example {
 
 	static GameObject Make (string name) {
 		GameObject placeholder = new GameObject (name);
-		shown.Add (placeholder);
+		placeholders.Add (placeholder);
 		return placeholder;
 	}
 
@@ -103,10 +103,10 @@ public static class Example {
 	}
 
 	public static string Screen (GameManager game) {
-		List<string> lines = shown.Where (o => o.GetComponent<Text> () != null).Select (o => o.name + ": " + o.GetComponent<Text> ().text).ToList ();
-		lines.Add ("shown: " + string.Join (", ", shown.Where (o => o.name.StartsWith ("sp") || o == game.instructionsPanel).Where (o => o.activeSelf).Select (o => o.name)));
-		lines.Add ("locked: " + string.Join (", ", shown.Where (o => o.GetComponent<Button> () != null && !o.GetComponent<Button> ().interactable).Select (o => o.name)));
-		lines.Add ("progress: " + string.Join (", ", shown.Where (o => o.name.EndsWith ("ProgBar") && o.activeSelf).Select (o => o.name + " " + o.GetComponent<Slider> ().value.ToString ("0.00"))));
+		List<string> lines = placeholders.Where (o => o.GetComponent<Text> () != null).Select (o => o.name + ": " + o.GetComponent<Text> ().text).ToList ();
+		lines.Add ("shown: " + string.Join (", ", placeholders.Where (o => o.name.StartsWith ("sp") || o == game.instructionsPanel).Where (o => o.activeSelf).Select (o => o.name)));
+		lines.Add ("locked: " + string.Join (", ", placeholders.Where (o => o.GetComponent<Button> () != null && !o.GetComponent<Button> ().interactable).Select (o => o.name)));
+		lines.Add ("progress: " + string.Join (", ", placeholders.Where (o => o.name.EndsWith ("ProgBar") && o.activeSelf).Select (o => o.name + " " + o.GetComponent<Slider> ().value.ToString ("0.00"))));
 		lines.Add ("tab y: " + game.bottomTab.transform.localPosition.y + ", music volume: " + Camera.main.GetComponent<AudioSource> ().volume);
 		return string.Join (Environment.NewLine, lines);
 	}
