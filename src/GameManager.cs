@@ -358,9 +358,9 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void FlipTab() {
 		if (tabUp) {
-			bottomTab.transform.localPosition = new Vector3(bottomTab.transform.position.x, -230.0945f, bottomTab.transform.position.z);
+			bottomTab.transform.localPosition = new Vector3(bottomTab.transform.localPosition.x, -230.0945f, bottomTab.transform.localPosition.z);
 		} else {
-			bottomTab.transform.localPosition = new Vector3(bottomTab.transform.position.x, 160, bottomTab.transform.position.z);
+			bottomTab.transform.localPosition = new Vector3(bottomTab.transform.localPosition.x, 160, bottomTab.transform.localPosition.z);
 		}
 		tabUp = !tabUp;
 	}
