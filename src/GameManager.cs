@@ -319,7 +319,7 @@ public class GameManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		coffersGoldGO.GetComponent<Text>().text = DisplayCash (coffersGold);
-		jewelsGO.GetComponent<Text> ().text = DisplayCash ((decimal)jewels);
+		jewelsGO.GetComponent<Text> ().text = DisplayCash (jewels);
 
 		UpdateBling ();
 		UpdateCoffers ();
@@ -606,92 +606,92 @@ public class GameManager : MonoBehaviour {
 		bardCountDisplay.text = "x" + bardCount;
 		// Per-payout earning is base cost × 0.2 × period, rounded to 2 places, then times the
 		// count. For bards, 125 × 0.2 × 0.24 = 6.00, so 3 bards pay 18 every 0.24 seconds.
-		bardEarning = (decimal.Round(bardCost * .2m * _bardSpeed, 2)) * (decimal)bardCount;
+		bardEarning = decimal.Round(bardCost * .2m * _bardSpeed, 2) * bardCount;
 
 		bardEarningDisplay = GameObject.Find ("BardEarning").GetComponent<Text> ();
 		bardEarningDisplay.text = DisplayCash (bardEarning) + " / " + _bardSpeed + "sec"; 
 		bardCostDisplay = GameObject.Find ("BardCost").GetComponent<Text> ();
 		// Price of the next bard is 125 × (1 + count). With 0 owned it is 125, and with 3 owned it
 		// is 500. It must match the formula in hireBard.
-		bardCostDisplay.text = (bardCost + decimal.Truncate (bardCost * (decimal)bardCount)).ToString ("N0");
+		bardCostDisplay.text = (bardCost + decimal.Truncate (bardCost * bardCount)).ToString ("N0");
 
 
 		barbarianCountDisplay = GameObject.Find ("BarbarianCount").GetComponent<Text> ();
 		barbarianCountDisplay.text = "x" + barbarianCount;
 		// For barbarians, 1000 × 0.2 × 0.47 = 94 per barbarian each 0.47 seconds.
-		barbarianEarning = decimal.Round(barbarianCost * .2m * _barbarianSpeed, 2) * (decimal)barbarianCount;
+		barbarianEarning = decimal.Round(barbarianCost * .2m * _barbarianSpeed, 2) * barbarianCount;
 
 		barbarianEarningDisplay = GameObject.Find("BarbarianEarning").GetComponent<Text> ();
 		barbarianEarningDisplay.text = DisplayCash(barbarianEarning) + " / " + _barbarianSpeed + "sec"; 
 		barbarianCostDisplay = GameObject.Find ("BarbarianCost").GetComponent<Text> ();
 		// The tier multiplier k doubles the base price here. The next barbarian costs 2000 × (1 +
 		// count), so 2000, then 4000, then 6000.
-		barbarianCostDisplay.text = ((barbarianCost * 2) + decimal.Truncate ((barbarianCost * 2) * (decimal)barbarianCount)).ToString ("N0");
+		barbarianCostDisplay.text = ((barbarianCost * 2) + decimal.Truncate ((barbarianCost * 2) * barbarianCount)).ToString ("N0");
 
 
 		thiefCountDisplay = GameObject.Find ("ThiefCount").GetComponent<Text> ();
 		thiefCountDisplay.text = "x" + thiefCount;
 		// For thieves, 3375 × 0.2 × 0.95 = 641.25 per thief. The earning is based on the base
 		// cost, not on the multiplied price.
-		thiefEarning = decimal.Round(thiefCost * .2m * _thiefSpeed, 2) * (decimal)thiefCount;
+		thiefEarning = decimal.Round(thiefCost * .2m * _thiefSpeed, 2) * thiefCount;
 
 		thiefEarningDisplay = GameObject.Find ("ThiefEarning").GetComponent<Text> ();
 		thiefEarningDisplay.text = DisplayCash (thiefEarning) + " / " + _thiefSpeed + "sec"; 
 		thiefCostDisplay = GameObject.Find ("ThiefCost").GetComponent<Text> ();
-		thiefCostDisplay.text = ((thiefCost * 3) + decimal.Truncate ((thiefCost * 3) * (decimal)thiefCount)).ToString ("N0");
+		thiefCostDisplay.text = ((thiefCost * 3) + decimal.Truncate ((thiefCost * 3) * thiefCount)).ToString ("N0");
 
 		archerCountDisplay = GameObject.Find ("ArcherCount").GetComponent<Text> ();
 		archerCountDisplay.text = "x" + archerCount;
-		archerEarning = decimal.Round(archerCost * .2m * _archerSpeed, 2) * (decimal)archerCount;
+		archerEarning = decimal.Round(archerCost * .2m * _archerSpeed, 2) * archerCount;
 
 		archerEarningDisplay = GameObject.Find ("ArcherEarning").GetComponent<Text> ();
 		archerEarningDisplay.text = DisplayCash(archerEarning) + " / " + _archerSpeed + "sec"; 
 		archerCostDisplay = GameObject.Find ("ArcherCost").GetComponent<Text> ();
-		archerCostDisplay.text = ((archerCost * 4) + decimal.Truncate ((archerCost * 4) * (decimal)archerCount)).ToString ("N0");
+		archerCostDisplay.text = ((archerCost * 4) + decimal.Truncate ((archerCost * 4) * archerCount)).ToString ("N0");
 
 
 		knightCountDisplay = GameObject.Find ("KnightCount").GetComponent<Text> ();
 		knightCountDisplay.text = "x" + knightCount;
-		knightEarning = decimal.Round(knightCost * .2m * _knightSpeed, 2) * (decimal)knightCount;
+		knightEarning = decimal.Round(knightCost * .2m * _knightSpeed, 2) * knightCount;
 
 		knightEarningDisplay = GameObject.Find ("KnightEarning").GetComponent<Text> ();
 		knightEarningDisplay.text = DisplayCash(knightEarning) + " / " + _knightSpeed + "sec"; 
 		knightCostDisplay = GameObject.Find ("KnightCost").GetComponent<Text> ();
-		knightCostDisplay.text = ((knightCost * 5) + decimal.Truncate ((knightCost * 5) * (decimal)knightCount)).ToString ("N0");
+		knightCostDisplay.text = ((knightCost * 5) + decimal.Truncate ((knightCost * 5) * knightCount)).ToString ("N0");
 
 
 		mageCountDisplay = GameObject.Find ("MageCount").GetComponent<Text> ();
 		mageCountDisplay.text = "x" + mageCount;
-		mageEarning = decimal.Round(mageCost * .2m * _mageSpeed, 2) * (decimal)mageCount;
+		mageEarning = decimal.Round(mageCost * .2m * _mageSpeed, 2) * mageCount;
 
 		mageEarningDisplay = GameObject.Find ("MageEarning").GetComponent<Text> ();
 		mageEarningDisplay.text = DisplayCash(mageEarning) + " / " + _mageSpeed + "sec"; 
 		mageCostDisplay = GameObject.Find ("MageCost").GetComponent<Text> ();
-		mageCostDisplay.text = ((mageCost * 6) + decimal.Truncate ((mageCost * 6) * (decimal)mageCount)).ToString ("N0");
+		mageCostDisplay.text = ((mageCost * 6) + decimal.Truncate ((mageCost * 6) * mageCount)).ToString ("N0");
 
 
 		druidCountDisplay = GameObject.Find ("DruidCount").GetComponent<Text> ();
 		druidCountDisplay.text = "x" + druidCount;
-		druidEarning = decimal.Round(druidCost * .2m * _druidSpeed, 2) * (decimal)druidCount;
+		druidEarning = decimal.Round(druidCost * .2m * _druidSpeed, 2) * druidCount;
 
 		druidEarningDisplay = GameObject.Find ("DruidEarning").GetComponent<Text> ();
 		druidEarningDisplay.text = DisplayCash(druidEarning) + " / " + _druidSpeed + "sec"; 
 		druidCostDisplay = GameObject.Find ("DruidCost").GetComponent<Text> ();
-		druidCostDisplay.text = ((druidCost * 7) + decimal.Truncate ((druidCost * 7) * (decimal)druidCount)).ToString ("N0");
+		druidCostDisplay.text = ((druidCost * 7) + decimal.Truncate ((druidCost * 7) * druidCount)).ToString ("N0");
 
 
 		paladinCountDisplay = GameObject.Find ("PaladinCount").GetComponent<Text> ();
 		paladinCountDisplay.text = "x" + paladinCount;
-		paladinEarning = decimal.Round(paladinCost * .2m * _paladinSpeed, 2) * (decimal)paladinCount;
+		paladinEarning = decimal.Round(paladinCost * .2m * _paladinSpeed, 2) * paladinCount;
 
 		paladinEarningDisplay = GameObject.Find ("PaladinEarning").GetComponent<Text> ();
 		paladinEarningDisplay.text = DisplayCash(paladinEarning) + " / " + _paladinSpeed + "sec"; 
 		paladinCostDisplay = GameObject.Find ("PaladinCost").GetComponent<Text> ();
-		paladinCostDisplay.text = ((paladinCost * 8) + decimal.Truncate ((paladinCost * 8) * (decimal)paladinCount)).ToString ("N0");
+		paladinCostDisplay.text = ((paladinCost * 8) + decimal.Truncate ((paladinCost * 8) * paladinCount)).ToString ("N0");
 
 		grandWizardCountDisplay = GameObject.Find ("GrandWizardCount").GetComponent<Text> ();
 		grandWizardCountDisplay.text = "x" + grandWizardCount;
-		grandWizardEarning = decimal.Round(grandWizardCost * .2m * _grandWizardSpeed, 2) * (decimal)grandWizardCount;
+		grandWizardEarning = decimal.Round(grandWizardCost * .2m * _grandWizardSpeed, 2) * grandWizardCount;
 
 		grandWizardEarningDisplay = GameObject.Find ("GrandWizardEarning").GetComponent<Text> ();
 		grandWizardEarningDisplay.text = DisplayCash(grandWizardEarning) + " / " + _grandWizardSpeed + "sec"; 
@@ -961,8 +961,8 @@ public class GameManager : MonoBehaviour {
 	public void hireBard() {
 		// The same price formula as the BardCost text, checked before the deduction so gold never
 		// goes negative. The count limit matches the CheckBoundaries cap.
-		if (coffersGold >= bardCost + decimal.Truncate (bardCost * (decimal)bardCount) && bardCount < 100000) {
-			coffersGold -= bardCost + decimal.Truncate (bardCost * (decimal)bardCount);
+		if (coffersGold >= bardCost + decimal.Truncate (bardCost * bardCount) && bardCount < 100000) {
+			coffersGold -= bardCost + decimal.Truncate (bardCost * bardCount);
 			bardCount++;
 			// Recomputes bardEarning from the new count. Without this, payouts would keep the old
 			// rate until the next launch.
@@ -979,8 +979,8 @@ public class GameManager : MonoBehaviour {
 	public void hireBarbarian() {
 		// Price is 2 × base × (1 + count), as shown in the BarbarianCost text. Both places must
 		// change together.
-		if (coffersGold >= (barbarianCost * 2) + decimal.Truncate ((barbarianCost * 2) * (decimal)barbarianCount) && barbarianCount < 100000) {
-			coffersGold -= (barbarianCost * 2) + decimal.Truncate ((barbarianCost * 2) * (decimal)barbarianCount);
+		if (coffersGold >= (barbarianCost * 2) + decimal.Truncate ((barbarianCost * 2) * barbarianCount) && barbarianCount < 100000) {
+			coffersGold -= (barbarianCost * 2) + decimal.Truncate ((barbarianCost * 2) * barbarianCount);
 			barbarianCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
@@ -993,8 +993,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void hireThief() {
-		if (coffersGold >= (thiefCost * 3) + decimal.Truncate ((thiefCost * 3) * (decimal)thiefCount) && thiefCount < 100000) {
-			coffersGold -= (thiefCost * 3) + decimal.Truncate ((thiefCost * 3) * (decimal)thiefCount);
+		if (coffersGold >= (thiefCost * 3) + decimal.Truncate ((thiefCost * 3) * thiefCount) && thiefCount < 100000) {
+			coffersGold -= (thiefCost * 3) + decimal.Truncate ((thiefCost * 3) * thiefCount);
 			thiefCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
@@ -1007,8 +1007,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void hireArcher() {
-		if (coffersGold >= (archerCost * 4) + decimal.Truncate ((archerCost * 4) * (decimal)archerCount) && archerCount < 100000) {
-			coffersGold -= (archerCost * 4) + decimal.Truncate ((archerCost * 4) * (decimal)archerCount);
+		if (coffersGold >= (archerCost * 4) + decimal.Truncate ((archerCost * 4) * archerCount) && archerCount < 100000) {
+			coffersGold -= (archerCost * 4) + decimal.Truncate ((archerCost * 4) * archerCount);
 			archerCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
@@ -1021,8 +1021,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void hireKnight() {
-		if (coffersGold >= (knightCost * 5) + decimal.Truncate ((knightCost * 5) * (decimal)knightCount) && knightCount < 100000) {
-			coffersGold -= (knightCost * 5) + decimal.Truncate ((knightCost * 5) * (decimal)knightCount);
+		if (coffersGold >= (knightCost * 5) + decimal.Truncate ((knightCost * 5) * knightCount) && knightCount < 100000) {
+			coffersGold -= (knightCost * 5) + decimal.Truncate ((knightCost * 5) * knightCount);
 			knightCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
@@ -1035,8 +1035,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void hireMage() {
-		if (coffersGold >= (mageCost * 6) + decimal.Truncate ((mageCost * 6) * (decimal)mageCount) && mageCount < 100000) {
-			coffersGold -= (mageCost * 6) + decimal.Truncate ((mageCost * 6) * (decimal)mageCount);
+		if (coffersGold >= (mageCost * 6) + decimal.Truncate ((mageCost * 6) * mageCount) && mageCount < 100000) {
+			coffersGold -= (mageCost * 6) + decimal.Truncate ((mageCost * 6) * mageCount);
 			mageCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
@@ -1049,8 +1049,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void hireDruid() {
-		if (coffersGold >= (druidCost * 7) + decimal.Truncate ((druidCost * 7) * (decimal)druidCount) && druidCount < 100000) {
-			coffersGold -= (druidCost * 7) + decimal.Truncate ((druidCost * 7) * (decimal)druidCount);
+		if (coffersGold >= (druidCost * 7) + decimal.Truncate ((druidCost * 7) * druidCount) && druidCount < 100000) {
+			coffersGold -= (druidCost * 7) + decimal.Truncate ((druidCost * 7) * druidCount);
 			druidCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
@@ -1063,8 +1063,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void hirePaladin() {
-		if (coffersGold >= (paladinCost * 8) + decimal.Truncate ((paladinCost * 8) * (decimal)paladinCount) && paladinCount < 100000) {
-			coffersGold -= (paladinCost * 8) + decimal.Truncate ((paladinCost * 8) * (decimal)paladinCount);
+		if (coffersGold >= (paladinCost * 8) + decimal.Truncate ((paladinCost * 8) * paladinCount) && paladinCount < 100000) {
+			coffersGold -= (paladinCost * 8) + decimal.Truncate ((paladinCost * 8) * paladinCount);
 			paladinCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
@@ -1077,8 +1077,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void hireGrandWizard() {
-		if (coffersGold >= (grandWizardCost * 9) + decimal.Truncate ((grandWizardCost * 9) * (decimal)grandWizardCount) && grandWizardCount < 100000) {
-			coffersGold -= (grandWizardCost * 9) + decimal.Truncate ((grandWizardCost * 9) * (decimal)grandWizardCount);
+		if (coffersGold >= (grandWizardCost * 9) + decimal.Truncate ((grandWizardCost * 9) * grandWizardCount) && grandWizardCount < 100000) {
+			coffersGold -= (grandWizardCost * 9) + decimal.Truncate ((grandWizardCost * 9) * grandWizardCount);
 			grandWizardCount++;
 			PreloadUISetting ();
 			PlayerPrefs.SetString ("coffersGold", coffersGold.ToString());
